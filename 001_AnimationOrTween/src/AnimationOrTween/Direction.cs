@@ -1,0 +1,10 @@
+namespace AnimationOrTween
+{
+    [System.Serializable]
+    public enum Direction
+    {
+        Reverse = -1,
+        Toggle = 0,
+        Forward = 1,
+    }
+}

@@ -1,0 +1,10 @@
+namespace AnimationOrTween
+{
+    [System.Serializable]
+    public enum EnableCondition
+    {
+        DoNothing = 0,
+        EnableThenPlay,
+        IgnoreDisabledState,
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum wheelType
+{
+	Steer,
+	SteerAndMotor,
+	Motor,
+	JustAWheel
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum wheelTypes
+{
+	Steer,
+	SteerAndMotor,
+	Motor,
+	JustAWheel
+}
