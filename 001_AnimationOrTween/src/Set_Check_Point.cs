@@ -15,10 +15,11 @@ public class Set_Check_Point : MonoBehaviour {
 			// The first checkpoint is stored without a leading comma, so the list never starts
 			// with an empty entry.
 			if((CompletedParts == string.Empty)||(CompletedParts==null)){
-				CompletedParts=gameObject.name;
-			}else if (!list.Contains(gameObject.name)){
-				CompletedParts= CompletedParts+","+gameObject.name;
+				CompletedParts=other.gameObject.name;
+			}else if (!list.Contains(other.gameObject.name)){
+				CompletedParts= CompletedParts+","+other.gameObject.name;
 			}
+			PlayerPrefs.SetString(key, CompletedParts);
 			guitext.text=other.gameObject.name+" Completed";
 		}
 	}
