@@ -137,7 +137,7 @@ public class GameTests
         Assert.Equal(new Vector3(1, 1, 1), bike.localScale);
     }
 
-    // Job 8: no repeats, and another tag changes nothing.
+    // Job 8: no repeats, another tag changes nothing, and the list outlives a restart.
     [Fact]
     public void CheckpointsAreShownAndKept()
     {
@@ -146,6 +146,9 @@ public class GameTests
         Assert.Equal("CP2 Completed", Script<Set_Check_Point>("Car").guitext.text);
         Do("enter CP1", "enter Finish");
         Assert.Equal("CP1 Completed", Script<Set_Check_Point>("Car").guitext.text);
+        Assert.Equal("CP1,CP2", PlayerPrefs.GetString("Check_Point"));
+
+        Start(RuntimePlatform.Android);
         Assert.Equal("CP1,CP2", PlayerPrefs.GetString("Check_Point"));
     }
 

@@ -20,6 +20,7 @@ public class Set_Check_Point : MonoBehaviour {
 				CompletedParts= CompletedParts+","+other.gameObject.name;
 			}
 			PlayerPrefs.SetString(key, CompletedParts);
+			PlayerPrefs.Save();
 			guitext.text=other.gameObject.name+" Completed";
 		}
 	}
