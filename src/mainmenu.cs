@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -23,19 +22,19 @@ public class mainmenu : MonoBehaviour
 
     private bool loadingStatus;
 
-    private float SW;
+    private float screenWidth;
 
-    private float SH;
+    private float screenHeight;
 
-    private int i;
+    private int spinnerStep;
 
     /// <summary>
     /// Screen size is captured once, at construction.
     /// </summary>
     public mainmenu()
     {
-        SW = Screen.width;
-        SH = Screen.height;
+        screenWidth = Screen.width;
+        screenHeight = Screen.height;
     }
 
     public virtual void Start() { }
@@ -73,29 +72,23 @@ public class mainmenu : MonoBehaviour
     {
         // Centre of the icon square. With a width of 1000: 1000 - 100 + 50 = 950, and pivotY is
         // 50.
-        var pivotX = (float) Screen.width - Screen.width * 0.1f + Screen.width * 0.1f / 2f;
+        var pivotX = Screen.width - Screen.width * 0.1f + Screen.width * 0.1f / 2f;
         // The saved best time is in seconds and is re-read and reformatted on every OnGUI call.
-        var savedTime = PlayerPrefs.GetInt("time", 0);
-        setTime(savedTime);
-        LapTimer.bestTime =
-            RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(RuntimeServices.op_Addition(setTimeFormate(hour), ":"),
-                    setTimeFormate(min)), ":");
-        LapTimer.bestTime = RuntimeServices.op_Addition(LapTimer.bestTime, setTimeFormate(sec));
+        setTime(PlayerPrefs.GetInt("time", 0));
+        LapTimer.bestTime = setTimeFormate(hour) + ":" + setTimeFormate(min) + ":";
+        LapTimer.bestTime += setTimeFormate(sec);
         var pivotY = Screen.width * 0.1f / 2f;
         if (loadingStatus)
         {
-            var step = i;
-            i = step + 1;
-            // i also rises at line 188, so the icon turns 20 degrees per OnGUI call. OnGUI can run
-            // several times per frame.
-            GUIUtility.RotateAroundPivot((float) (step * 10), new Vector2(pivotX, pivotY));
+            // spinnerStep also rises after this block, so the icon turns 20 degrees per OnGUI call.
+            // OnGUI can run several times per frame.
+            GUIUtility.RotateAroundPivot(spinnerStep++ * 10, new Vector2(pivotX, pivotY));
             GUI.DrawTexture(
                 new Rect(Screen.width - Screen.width * 0.1f, 0.0f, Screen.width * 0.1f,
                     Screen.width * 0.1f), loading);
         }
 
-        ++i;
+        ++spinnerStep;
     }
 
     public virtual void btn_sound()
@@ -108,7 +101,7 @@ public class mainmenu : MonoBehaviour
     public virtual object setTimeFormate(float time)
     {
         // Pads to two digits: 5 becomes "05", while 12 is returned unchanged.
-        return time <= 9.0 ? RuntimeServices.op_Addition("0", time) : (object) time;
+        return time <= 9.0 ? "0" + time : (object) time;
     }
 
     public virtual void setTime(float time)
@@ -126,10 +119,8 @@ public class mainmenu : MonoBehaviour
 
     public virtual bool IsMobile()
     {
-        var flag = Application.platform == RuntimePlatform.IPhonePlayer;
-        if (!flag)
-            flag = Application.platform == RuntimePlatform.Android;
-        return flag;
+        return Application.platform == RuntimePlatform.IPhonePlayer ||
+               Application.platform == RuntimePlatform.Android;
     }
 
     public virtual IEnumerator reset()
