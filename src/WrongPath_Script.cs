@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
@@ -38,17 +37,13 @@ public class WrongPath_Script : MonoBehaviour
     {
         // GetComponentsInChildren also returns pathGroup's own Transform, so path[0] is the group
         // itself and the waypoints follow.
-        Array componentsInChildren = (Array) pathGroup.GetComponentsInChildren(typeof(Transform));
         path = new Array();
-        var enumerator = UnityRuntimeServices.GetEnumerator(componentsInChildren);
+        var enumerator = UnityRuntimeServices.GetEnumerator(pathGroup.GetComponentsInChildren(typeof(Transform)));
         while (enumerator.MoveNext())
         {
-            object obj = enumerator.Current;
-            if (!(obj is Transform))
-                obj = RuntimeServices.Coerce(obj, typeof(Transform));
-            Transform transform = (Transform) obj;
-            path.Add(transform);
-            UnityRuntimeServices.Update(enumerator, transform);
+            var waypoint = (Transform) enumerator.Current;
+            path.Add(waypoint);
+            UnityRuntimeServices.Update(enumerator, waypoint);
         }
     }
 
@@ -80,13 +75,12 @@ public class WrongPath_Script : MonoBehaviour
     public virtual void GetSteer()
     {
         // Assumes GetPath has filled path; an empty path makes this index fail.
-        var transform = path[currentPathObj] as Transform;
-        var vector = this.transform.InverseTransformPoint(
-            new Vector3(transform.position.x, transform.position.y, transform.position.z));
-        Debug.Log(vector.magnitude);
+        var waypoint = path[currentPathObj] as Transform;
+        var toWaypoint = transform.InverseTransformPoint(waypoint.position);
+        Debug.Log(toWaypoint.magnitude);
         // Distance is measured in this car's local space. Within 20 units the waypoint counts as
         // reached and the next one becomes the target.
-        if (!((double) vector.magnitude > 20.0))
+        if (toWaypoint.magnitude <= 20f)
         {
             previousPathObj = currentPathObj;
             ++currentPathObj;
@@ -96,7 +90,7 @@ public class WrongPath_Script : MonoBehaviour
         if (currentPathObj >= path.length)
             currentPathObj = 0;
         // From 20 to 100 units nothing changes: no advance and no warning.
-        if ((double) vector.magnitude >= 100.0)
+        if (toWaypoint.magnitude >= 100f)
             wrongPath = true;
         else
             wrongPath = false;
