@@ -83,11 +83,11 @@ public class Sound_Btn_Script : MonoBehaviour
 		// Any stored value other than "True", including an unset key, shows the sound-off texture.
 		if(PlayerPrefs.GetString("SoundOn")=="True")
 		{
-			this.guiTexture.texture=buttonTex[0] as Texture;
+			this.guiTexture.texture=buttonTex[0];
 		}
 		else
 		{
-			this.guiTexture.texture=buttonTex[1]  as Texture;
+			this.guiTexture.texture=buttonTex[1];
 		}
 	}
 	
@@ -96,13 +96,13 @@ public class Sound_Btn_Script : MonoBehaviour
 		// An unset key counts as off, so the first press turns sound on.
 		if(PlayerPrefs.GetString("SoundOn")=="True")
 		{
-			this.guiTexture.texture=buttonTex[1]  as Texture;
+			this.guiTexture.texture=buttonTex[1];
 			PlayerPrefs.SetString("SoundOn","False");
 			PlayerPrefs.Save();
 		}
 		else
 		{
-			this.guiTexture.texture=buttonTex[0]  as Texture;
+			this.guiTexture.texture=buttonTex[0];
 			PlayerPrefs.SetString("SoundOn","True");
 			PlayerPrefs.Save();
 		}
