@@ -1,4 +1,4 @@
-// The jobs of ../shared/JOBS.md, driven as the example drives them: the scenes it builds, typed
+// The game's jobs, driven as the example drives them: the scenes it builds, typed
 // input for a frame, and what the scripts leave on screen, in PlayerPrefs and on standard output.
 using System;
 using System.IO;
@@ -38,7 +38,7 @@ public class GameTests
 
     static T Script<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
-    // Job 1, and a release off the button fires nothing.
+    // Play, and a release off the button fires nothing.
     [Fact]
     public void PlayLoadsTheRaceAfterAnAd()
     {
@@ -50,7 +50,7 @@ public class GameTests
         Assert.NotNull(GameObject.Find("Car"));
     }
 
-    // Job 2: while settings is open no button acts; Back closes it before it quits.
+    // Settings: while they are open no button acts; Back closes them before it quits.
     [Fact]
     public void SettingsOpenAndBackClosesThem()
     {
@@ -66,7 +66,7 @@ public class GameTests
         Assert.True(Menu_GUI.isAboutPress);
     }
 
-    // Job 3
+    // Rate and more games
     [Fact]
     public void RateAndMoreOpenTheStore()
     {
@@ -77,7 +77,7 @@ public class GameTests
         Assert.Equal(2, lines.Count(line => line.StartsWith("OpenURL https://play.google.com/store/apps/developer?id=")));
     }
 
-    // Job 4, and the padding to two digits below 10 only.
+    // The best time, and the padding to two digits below 10 only.
     [Fact]
     public void BestTimeFromSecondsInPlayerPrefs()
     {
@@ -87,7 +87,7 @@ public class GameTests
         Assert.Equal("00:10:09", Script<UILabel>("BestTime").text);
     }
 
-    // Job 5
+    // The loading spinner
     [Fact]
     public void LoadingSpinnerTurnsTwentyDegreesAnOnGUI()
     {
@@ -101,8 +101,8 @@ public class GameTests
         Assert.NotNull(GameObject.Find("Car"));
     }
 
-    // Job 6: an unset "SoundOn" is off; another name does nothing; the setting outlives a
-    // restart; the menu's sounds follow it.
+    // The sound setting: an unset "SoundOn" is off; another name does nothing; the setting
+    // outlives a restart; the menu's sounds follow it.
     [Fact]
     public void SoundSettingFlipsAndIsKept()
     {
@@ -123,7 +123,7 @@ public class GameTests
         Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
     }
 
-    // Job 7
+    // The pressed look
     [Fact]
     public void BikeButtonLooksPressedOnlyWhileHeldOnIt()
     {
@@ -137,7 +137,7 @@ public class GameTests
         Assert.Equal(new Vector3(1, 1, 1), bike.localScale);
     }
 
-    // Job 8: no repeats, another tag changes nothing, and the list outlives a restart.
+    // Checkpoints: no repeats, another tag changes nothing, and the list outlives a restart.
     [Fact]
     public void CheckpointsAreShownAndKept()
     {
@@ -152,7 +152,7 @@ public class GameTests
         Assert.Equal("CP1,CP2", PlayerPrefs.GetString("Check_Point"));
     }
 
-    // Job 9: the label blinks every 0.5 s (five frames, two OnGUI passes each) and stops within 100.
+    // The wrong-way label blinks every 0.5 s (five frames, two OnGUI passes each) and stops within 100.
     [Fact]
     public void WrongPathWarningBlinksWhileFarFromTheWaypoint()
     {
@@ -181,7 +181,7 @@ public class GameTests
         Assert.Equal(0, car.currentPathObj);
     }
 
-    // Job 10
+    // mainmenu's helpers
     [Fact]
     public void MainMenuHelpers()
     {
